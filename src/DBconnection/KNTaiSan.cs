@@ -30,7 +30,7 @@ namespace Ketnoi_database
                 ts.Ngay_Het_Han_BH = (DateTime)dr["Ngay_Het_Han_BH"];
                 ts.Hinh_Thuc_BH = (string)dr["Hinh_Thuc_BH"];
                 ts.Ghi_Chu = (string)dr["Ghi_Chu"];
-                ts.Ma_Kho = (int)dr["MaKho"];
+                ts.Ma_Kho = (int)dr["Ma_Kho"];
                 ts.MaLoaiTS = (string)dr["MaLoaiTS"];
                 ts.MaNV_SoHuu_TS = (string)dr["MaNV_SoHuu_TS"];
             }
