@@ -72,7 +72,6 @@ namespace System.Data.SqlClient
 
         public string CommandText
         {
-            get { return lenh.CommandText; }
             set { lenh.CommandText = value; }
         }
 
