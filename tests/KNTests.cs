@@ -120,8 +120,9 @@ namespace Tests
             Assert.Equal("Nhan vien", nv.ChucVu);
             Assert.Equal("IT", nv.MaKP);
             Assert.Equal("Nguyen An", KNNhanVien.LayNVTheoTen("Nguyen An").TenNhanVien);
-            Assert.True(KNNhanVien.CapNhatNV(new DTNhanVien { MaNV = "NV1", TenNhanVien = "Nguyen Anh", Tel = "0999", MaKP = "IT" }));
+            Assert.True(KNNhanVien.CapNhatNV(new DTNhanVien { MaNV = "NV1", TenNhanVien = "Nguyen Anh", Tel = "0999", ChucVu = "Pho phong", MaKP = "IT" }));
             nv = KNNhanVien.LayNV("NV1");
+            Assert.Equal("Pho phong", nv.ChucVu);
             Assert.Equal("Nguyen Anh", nv.TenNhanVien);
             Assert.Equal("0999", nv.Tel);
             Assert.Equal("IT", nv.MaKP);
@@ -173,6 +174,20 @@ namespace Tests
             dt.Rows[0]["TenKho"] = "Kho C";
             Assert.Equal(1, DataSQL.ExecUpdate("SELECT * FROM DM_Kho", dt));
             Assert.Equal("Kho C", KNKho.LayKho(5).TenKho);
+
+            //Cau lenh loi van dong ket noi
+            Assert.ThrowsAny<Exception>(() => DataSQL.ExecQuery("SELECT * FROM KHONG_CO"));
+            Assert.Equal(2, KNKho.LayDSKho().Count);
+            Assert.ThrowsAny<Exception>(() => DataSQL.ExecNonQuery("INSERT INTO DM_Kho(MaKho) VALUES(5)"));
+            Assert.Equal(2, KNKho.LayDSKho().Count);
+            Assert.ThrowsAny<Exception>(() => KNKho.ThemKho(new DTKho { Makho = 6, TenKho = "Trung" }));
+            Assert.Equal(2, KNKho.LayDSKho().Count);
+            dt.Rows.Add(5, "Trung");
+            Assert.ThrowsAny<Exception>(() => DataSQL.ExecUpdate("SELECT * FROM DM_Kho", dt));
+            Assert.Equal(2, KNKho.LayDSKho().Count);
+            DataSQL.ExecNonQuery("DROP TABLE DEPARTMENT");
+            Assert.ThrowsAny<Exception>(() => KNBoPhan.LayBP("KT"));
+            Assert.Equal(2, KNKho.LayDSKho().Count);
         }
 
         [Fact]

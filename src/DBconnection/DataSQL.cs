@@ -49,9 +49,14 @@ namespace Ketnoi_database
             cmd.CommandText = sql;
             SqlDataAdapter adapter = new SqlDataAdapter();
             adapter.SelectCommand = cmd;
-            adapter.Fill(result);
-
-            Closeconnection();
+            try
+            {
+                adapter.Fill(result);
+            }
+            finally
+            {
+                Closeconnection();
+            }
 
             return result;
         }
@@ -68,9 +73,14 @@ namespace Ketnoi_database
             cmd.Parameters.AddRange(parameters);
             SqlDataAdapter adapter = new SqlDataAdapter();
             adapter.SelectCommand = cmd;
-            adapter.Fill(result);
-
-            Closeconnection();
+            try
+            {
+                adapter.Fill(result);
+            }
+            finally
+            {
+                Closeconnection();
+            }
 
             return result;
         }
@@ -81,8 +91,15 @@ namespace Ketnoi_database
             Openconnection();
             SqlCommand cmd = connection.CreateCommand();
             cmd.CommandText = sql;
-            int result = cmd.ExecuteNonQuery();
-            Closeconnection();
+            int result;
+            try
+            {
+                result = cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                Closeconnection();
+            }
 
             return result;
         }
@@ -94,8 +111,15 @@ namespace Ketnoi_database
             SqlCommand cmd = connection.CreateCommand();
             cmd.CommandText = sql;
             cmd.Parameters.AddRange(parameters);
-            int result = cmd.ExecuteNonQuery();
-            Closeconnection();
+            int result;
+            try
+            {
+                result = cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                Closeconnection();
+            }
 
             return result;
         }
@@ -131,9 +155,15 @@ namespace Ketnoi_database
             Openconnection();
             SqlDataAdapter adapter = new SqlDataAdapter(sql, connection);
             SqlCommandBuilder cmdBuilder = new SqlCommandBuilder(adapter);
-            int result = adapter.Update(dt);
-
-            Closeconnection();
+            int result;
+            try
+            {
+                result = adapter.Update(dt);
+            }
+            finally
+            {
+                Closeconnection();
+            }
 
             return result;
         }

@@ -65,11 +65,11 @@ namespace Ketnoi_database
         public static bool CapNhatNV(DTNhanVien nv)
         {
             string sql = "UPDATE EMPLOYEE SET FULLNAME=@FULLNAME,PHONE=@PHONE"
-                + ",DEPT_ID=@DEPT_ID"
+                + ",OFFICE=@OFFICE,DEPT_ID=@DEPT_ID"
             + " WHERE ID=@ID";
 
             int kq = DataSQL.ExecNonQuery(sql, DataSQL.TaoThamSo("@FULLNAME", nv.TenNhanVien), DataSQL.TaoThamSo("@PHONE", nv.Tel),
-                DataSQL.TaoThamSo("@DEPT_ID", nv.MaKP), DataSQL.TaoThamSo("@ID", nv.MaNV));
+                DataSQL.TaoThamSo("@OFFICE", nv.ChucVu), DataSQL.TaoThamSo("@DEPT_ID", nv.MaKP), DataSQL.TaoThamSo("@ID", nv.MaNV));
 
             if (kq > 0)
             {
