@@ -1,15 +1,16 @@
 using System.Collections.Generic;
 using System.Data;
 using Ketnoi_database;
+using Quanlytaisan.Doituong_dulieu;
 
 namespace Quanlytaisan.Ketnoi_database
 {
     public class KNKho
     {
         //Tim kiem doi tuong
-        public static Quanlytaisan.Doituong_dulieu.DTKho LayKho(int makho)
+        public static DTKho LayKho(int makho)
         {
-            Quanlytaisan.Doituong_dulieu.DTKho kho = null;
+            DTKho kho = null;
 
             string sql = "SELECT * FROM DM_Kho WHERE MaKho=" + makho;
 
@@ -19,7 +20,7 @@ namespace Quanlytaisan.Ketnoi_database
             {
                 DataRow dr = dt.Rows[0];
 
-                kho = new Quanlytaisan.Doituong_dulieu.DTKho();
+                kho = new DTKho();
                 kho.Makho = (int)dr["MaKho"];
                 kho.TenKho = (string)dr["TenKho"];
             }
@@ -28,7 +29,7 @@ namespace Quanlytaisan.Ketnoi_database
         }
 
         //Them doi tuong
-        public static bool ThemKho(Quanlytaisan.Doituong_dulieu.DTKho kho)
+        public static bool ThemKho(DTKho kho)
         {
             string sql = "INSERT INTO DM_Kho(MaKho, TenKho) VALUES(@MaKho, @TenKho)";
 
@@ -58,7 +59,7 @@ namespace Quanlytaisan.Ketnoi_database
         }
 
         //Cap nhat doi tuong
-        public static bool CapNhatKho(Quanlytaisan.Doituong_dulieu.DTKho kho)
+        public static bool CapNhatKho(DTKho kho)
         {
             string sql = "UPDATE DM_Kho SET TenKho=@TenKho WHERE MaKho=@MaKho";
 
@@ -106,9 +107,9 @@ namespace Quanlytaisan.Ketnoi_database
         }
 
         //Lay kho theo ten
-        public static Quanlytaisan.Doituong_dulieu.DTKho LayKhoTheoTen(string tenKho)
+        public static DTKho LayKhoTheoTen(string tenKho)
         {
-            Quanlytaisan.Doituong_dulieu.DTKho kho = new Quanlytaisan.Doituong_dulieu.DTKho();
+            DTKho kho = new DTKho();
 
             string sql = "SELECT * FROM DM_Kho WHERE Tenkho=@TenKho";
 
