@@ -106,13 +106,13 @@ namespace Ketnoi_database
         }
 
         //Lay Loai tai san theo ten
-        public static DTLoaiTB LayLoaiTSTheoTen(string tenTS)
+        public static DTLoaiTB LayLoaiTSTheoTen(string tenLoaiTS)
         {
             DTLoaiTB lts = new DTLoaiTB();
 
             string sql = "SELECT * FROM TYPEDEVICE WHERE NAME=@NAME";
 
-            DataTable dt = DataSQL.ExecQuery(sql, DataSQL.TaoThamSo("@NAME", tenTS));
+            DataTable dt = DataSQL.ExecQuery(sql, DataSQL.TaoThamSo("@NAME", tenLoaiTS));
 
             if (dt.Rows.Count == 0)
             {

@@ -111,13 +111,13 @@ namespace Ketnoi_database
         }
 
         //Lay nha cung cap theo ten
-        public static DTNhaCungCap LayNCCTheoTen(string NCC)
+        public static DTNhaCungCap LayNCCTheoTen(string tenNCC)
         {
             DTNhaCungCap ncc = new DTNhaCungCap();
 
             string sql = "SELECT * FROM PROVIDER WHERE NAME=@NAME";
 
-            DataTable dt = DataSQL.ExecQuery(sql, DataSQL.TaoThamSo("@NAME", NCC));
+            DataTable dt = DataSQL.ExecQuery(sql, DataSQL.TaoThamSo("@NAME", tenNCC));
 
             if (dt.Rows.Count == 0)
             {
